@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Random = UnityEngine.Random;
+
+public class Button_Lumbermill : Class_ButtonBuild
+{
+	/// <summary>
+	/// Sets gold_increase to 5, but none of the shown code reads it.
+	/// </summary>
+	private void Start()
+	{
+		gold_cost = 15;
+		// With 15 base and 5 per build, the cost would run 15, 20, 25 if a caller applies the
+		// step.
+		gold_increase = 5;
+		food_cost = 0;
+		lumber_cost = 0;
+		towername = "Lumbermill";
+		description = "+3 lumber at start of each wave\n<color=orange>Cost increased each time built</color>";
+		hotkey = KeyCode.Alpha4;
+		str_hotkey = "4";
+	}
+}

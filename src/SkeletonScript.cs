@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// hp is set before BaseResistances so maxHp becomes 15.
+/// </summary>
+public class SkeletonScript : baseClass_mob
+{
+
+	private Animation anim;
+	
+	
+	void Start()
+	{	
+		hp = 15;
+		lootGold = 2;
+		movespeed = speednormal;
+	
+		anim = gameObject.GetComponent<Animation>();
+		GameObject tmp = this.gameObject;
+        SpawnerController.pub_EnemyList.Add(tmp);
+        
+        EffectSpawn();
+        BaseResistances();
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIButtonScience_graphics : MonoBehaviour
+{
+	public Button newBtn;
+
+	public Image newImage;
+
+	public GameObject object_Button;
+
+	public void setPosition(float xpos, float ypos)
+	{
+		((Component)((Component)this).gameObject.GetComponent<RectTransform>()).GetComponent<RectTransform>().anchoredPosition = new Vector2(xpos, ypos);
+	}
+}

@@ -1,0 +1,15 @@
+using TMPro;
+using UnityEngine;
+
+public class scr_TextResearch : MonoBehaviour
+{
+    [SerializeField] private TextMeshProUGUI m_Object;
+    string gold = "";
+
+    void Update()
+    {
+        // Shows the research count, not science progress; scr_TextScience shows the progress.
+        gold = Gamecontroller.playerResearch.ToString();
+        m_Object.text = gold;
+    }
+}

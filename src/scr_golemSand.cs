@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Fast golem worth 10 gold. Fire damage is halved and water damage doubled.
+/// </summary>
+public class scr_golemSand : baseClass_mob
+{
+	void Start()
+	{	
+		hp = 160;
+		lootGold = 10;
+		armor = 2;
+		movespeed = speedfast;
+		GameObject tmp = this.gameObject;
+        SpawnerController.pub_EnemyList.Add(tmp);
+        
+        EffectSpawn();
+        BaseResistances();
+        resistance["fire"] = 0.5f;
+        resistance["water"] = 2;
+	}
+}

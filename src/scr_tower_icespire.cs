@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Fires 12 shards in a ring whenever any ground enemy is in range.
+/// </summary>
+public class scr_tower_icespire : class_parentTower
+{
+    public GameObject projectile;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        attack_range = 20;
+        attack_speed = 35;
+        stat_dmg = 12;
+        stat_armorPierce = 0;
+        TowerBaseSettings();
+        groundOnly();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        parentUpdateHook();
+        if (TickAttackSpeed())
+        {
+            // With no target the counter stays ready, so the ring fires as soon as an enemy enters
+            // range.
+            if (FindTarget() != null)
+            {
+                attack_count = 0;
+                float fireRotation = 0;
+                int atttackCount = 0;
+                while (atttackCount < 12) // casting 12 in a circle
+                {
+                    atttackCount++;
+                    // Incremented before use, so shards go out at 30 through 360 degrees, one
+                    // every 30.
+                    fireRotation += 30;
+                    GameObject newProjectile = Instantiate(projectile, this.transform.position, Quaternion.identity);
+                    newProjectile.GetComponent<scr_projectile_icetower>().projectile_angle = Quaternion.Euler(0, fireRotation, 0);
+                    // Shards reach 6 past range; the prefab must carry scr_projectile_icetower.
+                    newProjectile.GetComponent<class_parentProjectile>().SetRangeSmart(attack_range + 6, 2);
+                    newProjectile.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);
+                }
+            }
+        }
+    }
+}
