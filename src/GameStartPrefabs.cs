@@ -339,7 +339,7 @@ public static partial class GameStart
     static GameObject Mushroom(string name, GameObject cloud, GameObject burst, float area, int poison, float dmg, int stun)
     {
         scr_projectileMushroom mushroom = Projectile<scr_projectileMushroom>(name);
-        mushroom.GetComponent<Collider>().size = new Vector3(5, 3, 5);
+        mushroom.GetComponent<Collider>().size = new Vector3(5, 1, 5);
         mushroom.par = mushroom.gameObject.AddComponent<ParticleSystem>();
         mushroom.OnHitParticle = cloud;
         mushroom.DetonationParticle = burst;
