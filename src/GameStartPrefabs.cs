@@ -274,8 +274,6 @@ public static partial class GameStart
         scr_kombucha kombucha = Tower<scr_kombucha>("kombucha");
         kombucha.mushroomObj = poisonMushroom;
         kombucha.projectile = spore.gameObject;
-        // The catapults inherit this range in their Start, whichever Start runs first.
-        kombucha.attack_range = 30;
         foreach (float x in new float[] { -3, 3 })
         {
             GameObject part = Part(kombucha.gameObject, "catapult", new Vector3(x, 4, 0));
@@ -310,8 +308,7 @@ public static partial class GameStart
     }
 
     /// <summary>
-    /// A tower at "Structure/key" with its three attachment points. The gem slots hold empty
-    /// strings, as the engine's loader leaves a string array; TowerBaseSettings makes them "none".
+    /// A tower at "Structure/key" with its three attachment points.
     /// </summary>
     static T Tower<T>(string key) where T : class_parentTower
     {
@@ -320,7 +317,6 @@ public static partial class GameStart
         script.attachmentPointBase = Part(tower, "attachmentPointBase", new Vector3(0, 1, 0));
         script.attachmentPointTop = Part(tower, "attachmentPointTop", new Vector3(0, 9, 0));
         script.attachmentPointWeapon = Part(tower, "attachmentPointWeapon", new Vector3(0, 6, 0));
-        script.gemSlot = new string[] { "", "", "", "", "" };
         return script;
     }
 

@@ -102,6 +102,7 @@ public class baseClass_mob : MonoBehaviour
         floater.GetComponent<scr_FloatText>().update_text(""+outputDmg);
 		// Returns before the bar update because the object is being destroyed.
 		if (hp <= 0) {
+			GrantLoot(lootGold);
 			Destroy(this.gameObject);
 			return;
 		}

@@ -318,4 +318,25 @@ public class GameTests
         Assert.Equal(20, Gamecontroller.playerLives);
         Assert.Equal(8, SpawnerController.pub_UIButtons.Count);
     }
+
+    [Fact]
+    public void DamageFollowsArmourPierceAndResistancesAndAKillPaysLoot()
+    {
+        NewGame();
+        baseClass_mob slime = Object.Instantiate(Resources.Load("mob_slime") as GameObject).GetComponent<baseClass_mob>();
+        baseClass_mob spectre = Object.Instantiate(Resources.Load("SkellyV3") as GameObject).GetComponent<baseClass_mob>();
+        Engine.Frame();
+        slime.TakeDmg(10, 0, "air");
+        Assert.Equal(40f, slime.hp);
+        slime.TakeDmg(10, 0, "unknown");
+        Assert.Equal(30f, slime.hp);
+        spectre.TakeDmg(50, 0, "physical");
+        Assert.Equal(29f, spectre.hp);
+        spectre.TakeDmg(50, 90, "physical");
+        Assert.Equal(-12f, spectre.hp);
+        Assert.Equal(42, Gamecontroller.playerGold);
+        Engine.Frame();
+        Assert.True(spectre == null);
+        Assert.Single(SpawnerController.pub_EnemyList);
+    }
 }
