@@ -1,6 +1,7 @@
 using System.Reflection;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -155,23 +156,8 @@ public static partial class GameStart
         build.onClick.AddListener(buildScript.clickButton);
         buildButton.AddComponent<UIButton_Graphics>().object_Button = buildButton;
 
-        GameObject option = Template("UI/ResearchOption", typeof(RectTransform));
-        option.AddComponent<Image>();
-        ClassButtonScience optionScript = option.AddComponent<ClassButtonScience>();
-        optionScript.icon_object = UI("Icon", option.transform);
-        optionScript.icon_object.AddComponent<Image>();
-        Set(optionScript, "txt_title", Text("Title", option.transform, ""));
-        Set(optionScript, "txt_tooltip", Text("Description", option.transform, ""));
-        option.AddComponent<Button>().onClick.AddListener(optionScript.clickButton);
-
-        GameObject card = Template("UI/PerkCard", typeof(RectTransform));
-        card.AddComponent<Image>();
-        scr_ui_perk perk = card.AddComponent<scr_ui_perk>();
-        perk.icon_object = UI("Icon", card.transform);
-        perk.icon_object.AddComponent<Image>();
-        Set(perk, "txt_title", Text("Title", card.transform, ""));
-        Set(perk, "txt_tooltip", Text("Description", card.transform, ""));
-        card.AddComponent<Button>().onClick.AddListener(perk.clickButton);
+        GameObject option = Card<ClassButtonScience>("UI/ResearchOption", script => script.clickButton);
+        GameObject card = Card<scr_ui_perk>("UI/PerkCard", script => script.clickButton);
 
         GameObject artefact = Template("UI/PerkArtefact", typeof(RectTransform));
         artefact.AddComponent<scr_perkArtefact>().perkImg = artefact.AddComponent<RawImage>();
@@ -238,6 +224,23 @@ public static partial class GameStart
         tile.AddComponent<MeshRenderer>().material = plan.ogmat;
         tile.AddComponent<Collider>().size = new Vector3(10, 1, 10);
         return tile;
+    }
+
+    /// <summary>
+    /// A research option or a perk card: an icon, a title and a description, and a click.
+    /// </summary>
+    static GameObject Card<T>(string path, System.Func<T, UnityAction> click) where T : MonoBehaviour
+    {
+        GameObject card = Template(path, typeof(RectTransform));
+        card.AddComponent<Image>();
+        T script = card.AddComponent<T>();
+        GameObject icon = UI("Icon", card.transform);
+        icon.AddComponent<Image>();
+        Set(script, "icon_object", icon);
+        Set(script, "txt_title", Text("Title", card.transform, ""));
+        Set(script, "txt_tooltip", Text("Description", card.transform, ""));
+        card.AddComponent<Button>().onClick.AddListener(click(script));
+        return card;
     }
 
     static GameObject UI(string name, Transform parent)

@@ -139,37 +139,24 @@ namespace UnityEngine
         }
 
         /// <summary>The pointer enters the object: IPointerEnterHandler.OnPointerEnter and OnMouseOver.</summary>
-        public static bool Hover(GameObject go)
-        {
-            if (go == null || !go.activeInHierarchy) return false;
-            bool any = false;
-            foreach (Component c in go.components.ToArray())
-            {
-                if (c is IPointerEnterHandler h)
-                {
-                    any = true;
-                    try { h.OnPointerEnter(new PointerEventData()); }
-                    catch (Exception e) { Report(c.GetType().Name + ".OnPointerEnter", e); }
-                }
-                any |= Call(c, "OnMouseOver");
-            }
-            return any;
-        }
+        public static bool Hover(GameObject go) => Pointer(go, true);
 
         /// <summary>The pointer leaves the object: IPointerExitHandler.OnPointerExit and OnMouseExit.</summary>
-        public static bool Leave(GameObject go)
+        public static bool Leave(GameObject go) => Pointer(go, false);
+
+        static bool Pointer(GameObject go, bool enter)
         {
             if (go == null || !go.activeInHierarchy) return false;
             bool any = false;
             foreach (Component c in go.components.ToArray())
             {
-                if (c is IPointerExitHandler h)
+                try
                 {
-                    any = true;
-                    try { h.OnPointerExit(new PointerEventData()); }
-                    catch (Exception e) { Report(c.GetType().Name + ".OnPointerExit", e); }
+                    if (enter && c is IPointerEnterHandler over) { any = true; over.OnPointerEnter(new PointerEventData()); }
+                    if (!enter && c is IPointerExitHandler exit) { any = true; exit.OnPointerExit(new PointerEventData()); }
                 }
-                any |= Call(c, "OnMouseExit");
+                catch (Exception e) { Report(c.GetType().Name + (enter ? ".OnPointerEnter" : ".OnPointerExit"), e); }
+                any |= Call(c, enter ? "OnMouseOver" : "OnMouseExit");
             }
             return any;
         }
