@@ -138,8 +138,8 @@ public class Gamecontroller : MonoBehaviour
     {
         self = gameObject;
 
-        playerGold = 40;
-        playerLumber = 20;
+        playerGold = 20;
+        playerLumber = 10;
         playerFood = 3;
         playerLives = 20;
         playerResearch = 0;

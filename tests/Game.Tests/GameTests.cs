@@ -12,7 +12,7 @@ public class GameTests
     public void GameStartsWithMapResourcesLivesAndEightPlannedWaves()
     {
         NewGame();
-        Assert.Equal("40", Text("GoldText"));
+        Assert.Equal("20", Text("GoldText"));
         Assert.Equal("20", Text("LivesText"));
         Assert.Equal(1, game.GetTileID(10, 0));
         Assert.Equal(3, game.GetTileID(12, 1));
@@ -35,7 +35,7 @@ public class GameTests
         Assert.True(SpawnerController.pub_EnemyList[0].transform.position.z > start.z);
         for (int i = 0; i < 5000 && !spawner.can_spawn; i++) Engine.Frame();
         Assert.Equal(15, Gamecontroller.playerLives);
-        Assert.Equal(60, Gamecontroller.playerGold);
+        Assert.Equal(40, Gamecontroller.playerGold);
         Assert.Contains("+20", Text("GoldText"));
     }
 
@@ -68,18 +68,18 @@ public class GameTests
         Click("BuildButton(Clone)", 0);
         Engine.Frame();
         Assert.NotNull(Tile(11, 1).GetComponent<PlanScr>().structure.GetComponent<scr_ArcherTower>());
-        Assert.Equal(30, Gamecontroller.playerGold);
+        Assert.Equal(10, Gamecontroller.playerGold);
         Assert.Equal(2, Gamecontroller.playerFood);
         Assert.False(Gamecontroller.has_Selected);
 
         Select(11, 2);
-        Engine.HoldKey(KeyCode.Alpha2, 2);
-        Assert.NotNull(Tile(11, 2).GetComponent<PlanScr>().structure.GetComponent<scr_tower_shotgun>());
-        Assert.Equal(10, Gamecontroller.playerGold);
+        Engine.HoldKey(KeyCode.Alpha1, 2);
+        Assert.NotNull(Tile(11, 2).GetComponent<PlanScr>().structure.GetComponent<scr_ArcherTower>());
+        Assert.Equal(0, Gamecontroller.playerGold);
         Assert.DoesNotContain(Tile(11, 2), game.availableTiles);
 
         Select(11, 3);
-        Click("BuildButton(Clone)", 2); // mortar: 40 gold
+        Click("BuildButton(Clone)", 1); // shotgun: 20 gold
         Assert.Null(Tile(11, 3).GetComponent<PlanScr>().structure);
         Engine.HoldKey(KeyCode.Escape);
         Assert.False(Gamecontroller.has_Selected);
@@ -257,7 +257,7 @@ public class GameTests
         card.perkInternalName = "diamond";
         Click("PerkCard(Clone)");
         Engine.Frame();
-        Assert.Equal(240, Gamecontroller.playerGold);
+        Assert.Equal(220, Gamecontroller.playerGold);
         Assert.Null(Find("PerkCard(Clone)"));
         Assert.NotNull(Find("PerkArtefact(Clone)"));
         Assert.Equal(0, Gamecontroller.gameState);
@@ -314,7 +314,7 @@ public class GameTests
         Engine.Frames(2);
         Assert.Null(Find("EndScreen"));
         Assert.Null(Find("archerTower(Clone)"));
-        Assert.Equal("40", Text("GoldText"));
+        Assert.Equal("20", Text("GoldText"));
         Assert.Equal(20, Gamecontroller.playerLives);
         Assert.Equal(8, SpawnerController.pub_UIButtons.Count);
     }
@@ -334,7 +334,7 @@ public class GameTests
         Assert.Equal(29f, spectre.hp);
         spectre.TakeDmg(50, 90, "physical");
         Assert.Equal(-12f, spectre.hp);
-        Assert.Equal(42, Gamecontroller.playerGold);
+        Assert.Equal(22, Gamecontroller.playerGold);
         Engine.Frame();
         Assert.True(spectre == null);
         Assert.Single(SpawnerController.pub_EnemyList);
