@@ -28,7 +28,7 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    /// <summary>Records what it was told: clip, volume, and whether Play was called since the last Stop.</summary>
+    /// <summary>Records what it was told: clip, volume, and whether Play was called.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
@@ -36,7 +36,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
 
         public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 
     public class ParticleSystem : Component

@@ -11,7 +11,7 @@ namespace UnityEngine
     /// <list type="bullet">
     /// <item>SceneBuilders[index] builds a scene; LoadScene(index) loads it at once: every object is
     /// destroyed (OnDestroy called), all state of the stand-in is reset (objects, pending destroys,
-    /// trigger overlaps, input, FrameCount), the builder runs, and then the Awakes of what it built
+    /// trigger overlaps, input), the builder runs, and then the Awakes of what it built
     /// (deferred while it runs, as the engine awakes a scene's objects after loading them all).</item>
     /// <item>Frame(): Starts, Updates, Starts of scripts created during the Updates (so a new object
     /// is set up before its first trigger, as in the engine), trigger checks, end-of-frame destroys
@@ -32,11 +32,6 @@ namespace UnityEngine
 
         /// <summary>Live GameObjects (active or not) in creation order; destroyed ones leave at the end of the frame.</summary>
         public static IReadOnlyList<GameObject> Objects => objects;
-
-        /// <summary>Frames run since the scene was loaded.</summary>
-        public static int FrameCount { get; private set; }
-
-        public static Vector3 MousePosition { get => Input.mousePosition; set => Input.mousePosition = value; }
 
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
@@ -64,7 +59,6 @@ namespace UnityEngine
             Input.held.Clear();
             Input.scroll = 0;
             Input.mousePosition = Vector3.zero;
-            FrameCount = 0;
             building = true;
             try { SceneBuilders[index](); }
             finally { building = false; }
@@ -80,7 +74,6 @@ namespace UnityEngine
             RunStarts();
             RunTriggers();
             EndOfFrame();
-            FrameCount++;
             if (pendingScene >= 0) LoadScene(pendingScene);
         }
 
