@@ -28,6 +28,7 @@ public static partial class GameStart
         GameObject music = new GameObject("Music");
         scr_musicObj musicObj = music.AddComponent<scr_musicObj>();
         musicObj.snd_source = music.AddComponent<AudioSource>();
+        Clips(musicObj.sfx, "music");
 
         GameObject canvas = UI("Canvas", null);
         RectTransform ui = canvas.GetComponent<RectTransform>();
@@ -40,6 +41,7 @@ public static partial class GameStart
         dataBaseGems gems = controller.AddComponent<dataBaseGems>();
         scr_AudioMaster audio = controller.AddComponent<scr_AudioMaster>();
         audio.snd_source = controller.AddComponent<AudioSource>();
+        Clips(audio.sfx, "sfx");
 
         // The HUD
         Label<scr_TextGold>("GoldText", ui);
@@ -285,6 +287,17 @@ public static partial class GameStart
     {
         Texture2D texture = new Texture2D(64, 64);
         return Sprite.Create(texture, new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
+    }
+
+    /// <summary>
+    /// Sound is art too: a blank clip of one second stands in for each slot.
+    /// </summary>
+    static void Clips(AudioClip[] slots, string name)
+    {
+        for (int i = 0; i < slots.Length; i++)
+        {
+            slots[i] = AudioClip.Create(name + i, 44100, 1, 44100, false);
+        }
     }
 
     /// <summary>

@@ -256,6 +256,8 @@ public class Gamecontroller : MonoBehaviour
 
     public void startNewWave()
     {
+        mushroomRoad.Clear();
+        foreach (GameObject tile in array_Tiles) if (tile.GetComponent<scr_planRoad>() != null) mushroomRoad.Add(tile);
         foreach (GameObject structure in listActiveTowers)
         {
             structure.GetComponent<class_structure>().roundStart();

@@ -26,16 +26,20 @@ namespace UnityEngine
 
     public class Animation : Behaviour { }
 
-    public class AudioClip : Object { }
+    /// <summary>A clip holds no samples here: its name alone.</summary>
+    public class AudioClip : Object
+    {
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) => new AudioClip { name = name };
+    }
 
-    /// <summary>Records what it was told: clip, volume, and whether Play was called.</summary>
+    /// <summary>Records what it was told: clip, volume, and whether Play was called; with no clip it plays nothing.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = true;
+        public void Play() => isPlaying = clip != null;
     }
 
     public class ParticleSystem : Component

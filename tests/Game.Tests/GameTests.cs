@@ -195,6 +195,18 @@ public class GameTests
         Assert.Equal(4f, Gamecontroller.playerScience);
         Assert.Equal(gold + 20 + 2, Gamecontroller.playerGold);
         Assert.Equal(8f, Gamecontroller.self.GetComponent<dataBaseGems>().gemPoints);
+
+        Select(9, 3); // a mushroom farm with five road tiles in range
+        game.GenerateBuildButtons(new List<string> { "mushroom" });
+        Engine.Frames(6);
+        Click("BuildButton(Clone)", 6);
+        scr_mushroomFarm farm = Tile(9, 3).GetComponent<PlanScr>().structure.GetComponent<scr_mushroomFarm>();
+        for (int wave = 0; wave < 2; wave++)
+        {
+            Click("NewWaveButton");
+            Assert.Equal(3, farm.mushroomList.Count);
+            RunWave();
+        }
     }
 
     [Fact]
@@ -290,6 +302,7 @@ public class GameTests
     public void SpeedCameraAndMusic()
     {
         NewGame();
+        // A source with no clip plays nothing.
         Assert.True(Find("Music").GetComponent<AudioSource>().isPlaying);
         Click("Speed2x");
         Assert.Equal(2f, Gamecontroller.timeModifier);
