@@ -8,8 +8,9 @@ public class ButtonScr_Mortar : Class_ButtonBuild
 	/// <summary>
 	/// Costs of zero are left out of the tooltip and never spent.
 	/// </summary>
-	private void Start()
+	protected override void Start()
 	{
+		base.Start();
 		// Gold only, 40; one food is also needed, as with every combat tower.
 		gold_cost = 40;
 		lumber_cost = 0;

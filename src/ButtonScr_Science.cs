@@ -5,8 +5,9 @@ using Random = UnityEngine.Random;
 
 public class ButtonScr_Science : Class_ButtonBuild
 {
-	private void Start()
+	protected override void Start()
 	{
+		base.Start();
 		// Lumber instead of gold, so it competes with farms rather than attack towers.
 		gold_cost = 0;
 		lumber_cost = 40;

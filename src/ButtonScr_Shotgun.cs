@@ -5,8 +5,9 @@ using Random = UnityEngine.Random;
 
 public class ButtonScr_Shotgun : Class_ButtonBuild
 {
-	private void Start()
+	protected override void Start()
 	{
+		base.Start();
 		// 20 gold, double the archer tower and half the mortar.
 		gold_cost = 20;
 		lumber_cost = 0;

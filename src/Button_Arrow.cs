@@ -5,8 +5,9 @@ using Random = UnityEngine.Random;
 
 public class Button_Arrow : Class_ButtonBuild
 {
-	private void Start()
+	protected override void Start()
 	{
+		base.Start();
 		// Cheapest tower at 10 gold plus one food.
 		gold_cost = 10;
 		lumber_cost = 0;

@@ -6,13 +6,13 @@ using Random = UnityEngine.Random;
 public class Button_Lumbermill : Class_ButtonBuild
 {
 	/// <summary>
-	/// Sets gold_increase to 5, but none of the shown code reads it.
+	/// Sets gold_increase to 5, which build adds to the cost after each build.
 	/// </summary>
-	private void Start()
+	protected override void Start()
 	{
+		base.Start();
 		gold_cost = 15;
-		// With 15 base and 5 per build, the cost would run 15, 20, 25 if a caller applies the
-		// step.
+		// With 15 base and 5 per build, the cost runs 15, 20, 25.
 		gold_increase = 5;
 		food_cost = 0;
 		lumber_cost = 0;

@@ -36,7 +36,7 @@ public class Class_ButtonBuild : MonoBehaviour
 
 	private string structureType;
 
-	private string unlockKey;
+	private string unlockKey = "none";
 
 	private string tooltip;
 
@@ -103,6 +103,9 @@ public class Class_ButtonBuild : MonoBehaviour
 			{
 				Gamecontroller.GainResource(-foodCost, "food");
 			}
+			gold_cost += gold_increase;
+			lumber_cost += lumber_increase;
+			food_cost += food_increase;
 		}
 	}
 
@@ -288,7 +291,7 @@ public class Class_ButtonBuild : MonoBehaviour
 		}
 	}
 
-	private void Start()
+	protected virtual void Start()
 	{
 		Controller = Gamecontroller.self;
 		myBtn = parentobj.GetComponent<Button>();

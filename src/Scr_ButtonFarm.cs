@@ -5,12 +5,12 @@ using Random = UnityEngine.Random;
 
 public class Scr_ButtonFarm : Class_ButtonBuild
 {
-	private void Start()
+	protected override void Start()
 	{
+		base.Start();
 		gold_cost = 0;
 		food_cost = 0;
-		// Starts at 10 lumber with lumber_increase 4, so the cost would run 10, 14, 18 if a caller
-		// applies the step.
+		// Starts at 10 lumber with lumber_increase 4, so the cost runs 10, 14, 18.
 		lumber_cost = 10;
 		lumber_increase = 4;
 		towername = "Farm";

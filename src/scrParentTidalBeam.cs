@@ -38,10 +38,9 @@ public class scrParentTidalBeam : class_parentTower
         if (TickAttackSpeed() == true)
         {
 
-            GameObject res = null;
-            lockOnTarget = null;
+            GameObject res = lockOnTarget;
 
-            if (res)
+            if (res == null)
             {
                 GameObject resultTarget = FindTarget();
                 if (resultTarget != null)

@@ -26,7 +26,7 @@ public class scr_inventory_button : MonoBehaviour
                 GameObject tower = Gamecontroller.selected_tile.GetComponent<PlanScr>().structure;
                 if (tower != null) {
                     // Check if we are selecting the tower
-                    if (tower.GetComponent<class_structure>().hasSelect) {
+                    if (tower.GetComponent<class_structure>().hasSelect && tower.GetComponent<class_structure>().hasStats) {
                         Debug.Log("Registered that the structure has a select");
                         // Equip the tower
                         if (tower.GetComponent<class_parentTower>().equipGem(key)) {

@@ -22,7 +22,7 @@ public class scr_projectileBullet : class_parentProjectile
 	
 	public void GetTarget(GameObject targ){
 		bullet_target = targ;
-		// Keeps the target position at height 2 as a destination if the target dies before impact.
+		// Keeps the target's last position at height 2 as a destination if it dies before impact.
 		target_position = new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z);
 		
 	}
@@ -32,6 +32,7 @@ public class scr_projectileBullet : class_parentProjectile
         FunctionRange();
 
 		if(bullet_target != null){
+		target_position = new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z);
 		// Step is scaled by timeModifier, so game speed changes also speed up projectiles.
 		transform.position = Vector3.MoveTowards(transform.position, new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z), projectile_speed * Gamecontroller.timeModifier);
 		

@@ -21,8 +21,8 @@ public class scr_projectile_ancient : class_parentProjectile
 	
 	public void GetTarget(GameObject targ){
 		bullet_target = targ;
-		// Fallback point at height 2, used once the target is gone so the shot still finishes its
-		// path.
+		// Fallback point at height 2, moved with the target and used once it is gone so the shot
+		// still finishes its path.
 		target_position = new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z);
 		
 	}
@@ -32,6 +32,7 @@ public class scr_projectile_ancient : class_parentProjectile
         FunctionRange();
 
 		if(bullet_target != null){
+		target_position = new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z);
 		transform.position = Vector3.MoveTowards(transform.position, new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z), projectile_speed * Gamecontroller.timeModifier);
 		
 		// Yaw comes from the target's local frame plus its own rotation, then turned 180 to face

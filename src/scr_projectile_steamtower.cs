@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Homing fire projectile. When its target disappears it flies to the target position recorded in
-/// GetTarget.
+/// Homing fire projectile. When its target disappears it flies on to the target's last position.
 /// </summary>
 public class scr_projectile_steamtower : class_parentProjectile
 {
@@ -15,7 +14,7 @@ public class scr_projectile_steamtower : class_parentProjectile
     public void GetTarget(GameObject targ)
     {
         bullet_target = targ;
-        // The fallback destination is recorded at height 2 when the target is assigned.
+        // The fallback destination is kept at height 2 from the target's position.
         target_position = new Vector3(bullet_target.transform.position.x, 2, bullet_target.transform.position.z);
     }
 
@@ -26,6 +25,7 @@ public class scr_projectile_steamtower : class_parentProjectile
         
         if (bullet_target != null)
         {
+            target_position = new Vector3(bullet_target.transform.position.x, 2, bullet_target.transform.position.z);
             this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(bullet_target.transform.position.x, 2, bullet_target.transform.position.z), projectile_speed * Gamecontroller.timeModifier);
 
             // The projectile faces its target using the same bearing maths as the towers: local
@@ -43,7 +43,7 @@ public class scr_projectile_steamtower : class_parentProjectile
         }
         else
         {
-            this.transform.position = Vector3.MoveTowards(this.transform.position, target_position, projectile_speed);
+            this.transform.position = Vector3.MoveTowards(this.transform.position, target_position, projectile_speed * Gamecontroller.timeModifier);
         }
 
     }

@@ -247,6 +247,17 @@ public class GameTests
         GameObject archer = Select(11, 1, 0);
         Click("GemButton");
         Assert.Equal(gem, slot.key);
+        Rich();
+        Select(9, 1, 3);
+        Select(9, 1); // a lumber mill is selectable but takes no gem
+        System.IO.TextWriter stderr = System.Console.Error;
+        System.IO.StringWriter errors = new System.IO.StringWriter();
+        System.Console.SetError(errors);
+        Click("GemButton");
+        System.Console.SetError(stderr);
+        Assert.Equal("", errors.ToString());
+        Assert.Equal(gem, slot.key);
+        Engine.HoldKey(KeyCode.Escape);
         Select(11, 1);
         Click("GemButton");
         Assert.Equal("none", slot.key);
