@@ -34,7 +34,7 @@ public class scr_projectileBullet : class_parentProjectile
 		if(bullet_target != null){
 		target_position = new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z);
 		// Step is scaled by timeModifier, so game speed changes also speed up projectiles.
-		transform.position = Vector3.MoveTowards(transform.position, new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z), projectile_speed * Gamecontroller.timeModifier);
+		transform.position = Vector3.MoveTowards(transform.position, target_position, projectile_speed * Gamecontroller.timeModifier);
 		
 		Vector3 targetDir = bullet_target.transform.InverseTransformPoint(transform.position);
 		float angle = Mathf.Atan2(targetDir.x, targetDir.z) * Mathf.Rad2Deg;

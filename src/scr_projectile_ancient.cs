@@ -33,7 +33,7 @@ public class scr_projectile_ancient : class_parentProjectile
 
 		if(bullet_target != null){
 		target_position = new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z);
-		transform.position = Vector3.MoveTowards(transform.position, new Vector3(bullet_target.transform.position.x, 2,  bullet_target.transform.position.z), projectile_speed * Gamecontroller.timeModifier);
+		transform.position = Vector3.MoveTowards(transform.position, target_position, projectile_speed * Gamecontroller.timeModifier);
 		
 		// Yaw comes from the target's local frame plus its own rotation, then turned 180 to face
 		// it.

@@ -26,7 +26,7 @@ public class scr_projectile_steamtower : class_parentProjectile
         if (bullet_target != null)
         {
             target_position = new Vector3(bullet_target.transform.position.x, 2, bullet_target.transform.position.z);
-            this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(bullet_target.transform.position.x, 2, bullet_target.transform.position.z), projectile_speed * Gamecontroller.timeModifier);
+            this.transform.position = Vector3.MoveTowards(this.transform.position, target_position, projectile_speed * Gamecontroller.timeModifier);
 
             // The projectile faces its target using the same bearing maths as the towers: local
             // position plus target yaw plus 180.
