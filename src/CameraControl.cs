@@ -11,34 +11,34 @@ public class CameraControl : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		if (Input.GetKey(KeyCode.D) && ((Component)this).transform.position.x < 200f)
+		if (Input.GetKey(KeyCode.D) && this.transform.position.x < 200f)
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x + movespeed, ((Component)this).transform.position.y, ((Component)this).transform.position.z);
+			this.transform.position = new Vector3(this.transform.position.x + movespeed, this.transform.position.y, this.transform.position.z);
 		}
-		if (Input.GetKey(KeyCode.A) && ((Component)this).transform.position.x > 0f)
+		if (Input.GetKey(KeyCode.A) && this.transform.position.x > 0f)
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x - movespeed, ((Component)this).transform.position.y, ((Component)this).transform.position.z);
+			this.transform.position = new Vector3(this.transform.position.x - movespeed, this.transform.position.y, this.transform.position.z);
 		}
-		if (Input.GetKey(KeyCode.W) && ((Component)this).transform.position.z < 160f)
+		if (Input.GetKey(KeyCode.W) && this.transform.position.z < 160f)
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y, ((Component)this).transform.position.z + movespeed);
+			this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + movespeed);
 		}
-		if (Input.GetKey(KeyCode.S) && ((Component)this).transform.position.z > -50f)
+		if (Input.GetKey(KeyCode.S) && this.transform.position.z > -50f)
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y, ((Component)this).transform.position.z - movespeed);
+			this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z - movespeed);
 		}
 		// Scrolling forward lowers the camera and scrolling back raises it, in steps of 2 within
 		// about 10 to 80.
 		if (Input.GetAxisRaw("Mouse ScrollWheel") > 0f)
 		{
-			if (((Component)this).transform.position.y > 10f)
+			if (this.transform.position.y > 10f)
 			{
-				((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y - 2f, ((Component)this).transform.position.z);
+				this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - 2f, this.transform.position.z);
 			}
 		}
-		else if (Input.GetAxisRaw("Mouse ScrollWheel") < 0f && ((Component)this).transform.position.y < 80f)
+		else if (Input.GetAxisRaw("Mouse ScrollWheel") < 0f && this.transform.position.y < 80f)
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y + 2f, ((Component)this).transform.position.z);
+			this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 2f, this.transform.position.z);
 		}
 	}
 }

@@ -103,8 +103,8 @@ public class ClassButtonScience : MonoBehaviour
 	public void clickButton()
 	{
 		Gamecontroller.clickDelay = 3;
-		((Component)Controller.GetComponent<Gamecontroller>()).GetComponent<Gamecontroller>().DeSelect_Tile();
-		((Component)Controller.GetComponent<Gamecontroller>()).GetComponent<Gamecontroller>().ResearchStructure(towerkey);
+		Controller.GetComponent<Gamecontroller>().DeSelect_Tile();
+		Controller.GetComponent<Gamecontroller>().ResearchStructure(towerkey);
 	}
 
 	/// <summary>
@@ -118,19 +118,19 @@ public class ClassButtonScience : MonoBehaviour
 		towerkey = TowKey;
 		lumber_cost = lcost;
 		towername = name;
-		((TMP_Text)txt_title).text = name;
+		txt_title.text = name;
 		description = desc;
 		GenerateTooltip();
-		((TMP_Text)txt_tooltip).text = tooltip;
+		txt_tooltip.text = tooltip;
 		button_type = type;
 		// The sprite spans the whole texture with its pivot at the centre; tImage must not be
 		// null.
-		Sprite sprite = Sprite.Create(tImage, new Rect(0f, 0f, ((Texture)tImage).width, ((Texture)tImage).height), new Vector2(0.5f, 0.5f));
+		Sprite sprite = Sprite.Create(tImage, new Rect(0f, 0f, tImage.width, tImage.height), new Vector2(0.5f, 0.5f));
 		icon_object.GetComponent<Image>().sprite = sprite;
 	}
 
 	public void setPosition(float xpos, float ypos)
 	{
-		((Component)((Component)this).gameObject.GetComponent<RectTransform>()).GetComponent<RectTransform>().anchoredPosition = new Vector2(xpos, ypos);
+		this.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(xpos, ypos);
 	}
 }

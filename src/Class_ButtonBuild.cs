@@ -74,9 +74,9 @@ public class Class_ButtonBuild : MonoBehaviour
 		// when gold is short.
 		if (cost <= Gamecontroller.playerGold & (selected_tile.GetComponent<PlanScr>().HasBuilt == 0) & (lumberCost <= Gamecontroller.playerLumber) & (foodCost <= Gamecontroller.playerFood))
 		{
-			((Component)Controller.GetComponent<scr_AudioMaster>()).GetComponent<scr_AudioMaster>().sfx_PlayButton(0);
-			selected_tile.GetComponent<PlanScr>().structure = Object.Instantiate<GameObject>(prefab_build, new Vector3(((Component)selected_tile.transform).transform.position.x, ((Component)selected_tile.transform).transform.position.y, ((Component)selected_tile.transform).transform.position.z), Quaternion.identity);
-			Object.Instantiate<GameObject>(particle, new Vector3(((Component)selected_tile.transform).transform.position.x, ((Component)selected_tile.transform).transform.position.y, ((Component)selected_tile.transform).transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
+			Controller.GetComponent<scr_AudioMaster>().sfx_PlayButton(0);
+			selected_tile.GetComponent<PlanScr>().structure = Object.Instantiate<GameObject>(prefab_build, new Vector3(selected_tile.transform.position.x, selected_tile.transform.position.y, selected_tile.transform.position.z), Quaternion.identity);
+			Object.Instantiate<GameObject>(particle, new Vector3(selected_tile.transform.position.x, selected_tile.transform.position.y, selected_tile.transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
 			selected_tile.GetComponent<PlanScr>().HasBuilt = 1;
 			selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_structure>().setGM(Controller);
 			selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_structure>().setPlan(selected_tile);
@@ -85,9 +85,9 @@ public class Class_ButtonBuild : MonoBehaviour
 			// off the tile.
 			Controller.GetComponent<Gamecontroller>().availableTiles.Remove(selected_tile);
 			Controller.GetComponent<Gamecontroller>().DeSelect_Tile();
-			if (((Component)selected_tile.GetComponent<PlanScr>()).GetComponent<PlanScr>().plan_type == 2 && (Object)(object)selected_tile.GetComponent<PlanScr>().rocks != (Object)null)
+			if (selected_tile.GetComponent<PlanScr>().plan_type == 2 && selected_tile.GetComponent<PlanScr>().rocks != null)
 			{
-				Object.Destroy((Object)(object)selected_tile.GetComponent<PlanScr>().rocks);
+				Object.Destroy(selected_tile.GetComponent<PlanScr>().rocks);
 			}
 			// Resources are subtracted only after placement, and each one only when its cost is
 			// above zero.
@@ -118,7 +118,7 @@ public class Class_ButtonBuild : MonoBehaviour
 		GameObject structure = selected_tile.GetComponent<PlanScr>().structure;
 		if (cost <= Gamecontroller.playerGold & (lumberCost <= Gamecontroller.playerLumber) & (foodCost <= Gamecontroller.playerFood))
 		{
-			((Component)Controller.GetComponent<scr_AudioMaster>()).GetComponent<scr_AudioMaster>().sfx_PlayButton(1);
+			Controller.GetComponent<scr_AudioMaster>().sfx_PlayButton(1);
 			int num = 0;
 			// The ancient power is read before the old structure is destroyed so the new one can
 			// take it over.
@@ -133,16 +133,16 @@ public class Class_ButtonBuild : MonoBehaviour
 			// are then re-added to the new tower.
 			if (structure.GetComponent<class_structure>().hasStats)
 			{
-				((Component)structure.GetComponent<class_parentTower>()).GetComponent<class_parentTower>().towerUpgradeBuffRemoval();
+				structure.GetComponent<class_parentTower>().towerUpgradeBuffRemoval();
 				for (int i = 0; i < structure.GetComponent<class_parentTower>().towerGemCount; i++)
 				{
-					list.Add(((Component)structure.GetComponent<class_parentTower>()).GetComponent<class_parentTower>().gemSlot[i]);
+					list.Add(structure.GetComponent<class_parentTower>().gemSlot[i]);
 				}
 			}
 			// Object.Destroy takes effect at the end of the frame, but the old object is already
 			// out of both lists.
-			Object.Destroy((Object)(object)structure);
-			selected_tile.GetComponent<PlanScr>().structure = Object.Instantiate<GameObject>(prefab_build, new Vector3(((Component)selected_tile.transform).transform.position.x, ((Component)selected_tile.transform).transform.position.y, ((Component)selected_tile.transform).transform.position.z), Quaternion.identity);
+			Object.Destroy(structure);
+			selected_tile.GetComponent<PlanScr>().structure = Object.Instantiate<GameObject>(prefab_build, new Vector3(selected_tile.transform.position.x, selected_tile.transform.position.y, selected_tile.transform.position.z), Quaternion.identity);
 			if (button_type == 3)
 			{
 				selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_ancient>().SetPower(num);
@@ -151,10 +151,10 @@ public class Class_ButtonBuild : MonoBehaviour
 			{
 				foreach (string item in list)
 				{
-					((Component)selected_tile.GetComponent<PlanScr>()).GetComponent<PlanScr>().structure.GetComponent<class_parentTower>().AddPrevGems(item);
+					selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_parentTower>().AddPrevGems(item);
 				}
 			}
-			Object.Instantiate<GameObject>(particle, new Vector3(((Component)selected_tile.transform).transform.position.x, ((Component)selected_tile.transform).transform.position.y, ((Component)selected_tile.transform).transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
+			Object.Instantiate<GameObject>(particle, new Vector3(selected_tile.transform.position.x, selected_tile.transform.position.y, selected_tile.transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
 			selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_structure>().setGM(Controller);
 			selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_structure>().setPlan(selected_tile);
 			Gamecontroller.listActiveTowers.Add(selected_tile.GetComponent<PlanScr>().structure);
@@ -188,7 +188,7 @@ public class Class_ButtonBuild : MonoBehaviour
 		tooltip = "";
 		if (!isUnlocked)
 		{
-			tooltip += colorText("#ff7c3b", "[Achievement Required]\n" + ((Component)Controller.GetComponent<UnlockManager>()).GetComponent<UnlockManager>().callGetTooltip(unlockKey));
+			tooltip += colorText("#ff7c3b", "[Achievement Required]\n" + Controller.GetComponent<UnlockManager>().callGetTooltip(unlockKey));
 			tooltip += "\n";
 		}
 		tooltip += "<b>";
@@ -274,7 +274,7 @@ public class Class_ButtonBuild : MonoBehaviour
 			i_count = 0;
 			if (!isUnlocked)
 			{
-				isUnlocked = ((Component)Controller.GetComponent<UnlockManager>()).GetComponent<UnlockManager>().callAchievementCheck(unlockKey);
+				isUnlocked = Controller.GetComponent<UnlockManager>().callAchievementCheck(unlockKey);
 				if (isUnlocked)
 				{
 					lockImage.SetActive(false);
@@ -282,11 +282,11 @@ public class Class_ButtonBuild : MonoBehaviour
 			}
 			if (checkCost() && isUnlocked)
 			{
-				((Selectable)myBtn).interactable = true;
+				myBtn.interactable = true;
 			}
 			else
 			{
-				((Selectable)myBtn).interactable = false;
+				myBtn.interactable = false;
 			}
 		}
 	}
@@ -342,7 +342,7 @@ public class Class_ButtonBuild : MonoBehaviour
 		hotkey = hkey;
 		unlockKey = UnlockKey;
 		Controller = Gamecontroller.self;
-		isUnlocked = ((Component)Controller.GetComponent<UnlockManager>()).GetComponent<UnlockManager>().callAchievementCheck(unlockKey);
+		isUnlocked = Controller.GetComponent<UnlockManager>().callAchievementCheck(unlockKey);
 		if (isUnlocked)
 		{
 			lockImage.SetActive(false);
@@ -356,18 +356,16 @@ public class Class_ButtonBuild : MonoBehaviour
 		}
 		prefab_build = tprefab;
 		button_type = type;
-		Component val = ((Component)parentobj.GetComponent<Button>()).GetComponent<Button>();
-		// This reads the current sprite rect and discards the result.
-		_ = ((Component)val).GetComponent<Image>().sprite.rect;
-		Sprite sprite = Sprite.Create(tImage, new Rect(0f, 0f, ((Texture)tImage).width, ((Texture)tImage).height), new Vector2(0.5f, 0.5f));
-		((Component)val).GetComponent<Image>().sprite = sprite;
-		((TMP_Text)m_Object).text = str_hotkey;
+		Button button = parentobj.GetComponent<Button>();
+		Sprite sprite = Sprite.Create(tImage, new Rect(0f, 0f, tImage.width, tImage.height), new Vector2(0.5f, 0.5f));
+		button.GetComponent<Image>().sprite = sprite;
+		m_Object.text = str_hotkey;
 	}
 
 	public void setPosition(float xpos, float ypos)
 	{
-		RectTransform component = ((Component)((Component)this).gameObject.GetComponent<RectTransform>()).GetComponent<RectTransform>();
+		RectTransform component = this.gameObject.GetComponent<RectTransform>();
 		component.anchoredPosition = new Vector2(xpos, ypos);
-		((Transform)component).SetAsFirstSibling();
+		component.SetAsFirstSibling();
 	}
 }

@@ -11,6 +11,6 @@ public class UIButtonScience_graphics : MonoBehaviour
 
 	public void setPosition(float xpos, float ypos)
 	{
-		((Component)((Component)this).gameObject.GetComponent<RectTransform>()).GetComponent<RectTransform>().anchoredPosition = new Vector2(xpos, ypos);
+		this.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(xpos, ypos);
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class scr_NewWave : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, IPointerEnterHandler
+public class scr_NewWave : MonoBehaviour, IPointerExitHandler, IPointerEnterHandler
 {
 	public Button newBtn;
 
@@ -17,13 +17,13 @@ public class scr_NewWave : MonoBehaviour, IPointerExitHandler, IEventSystemHandl
 		// while a wave cannot start.
 		if (spawner.GetComponent<SpawnerController>().can_spawn)
 		{
-			((Behaviour)newBtn).enabled = true;
-			((Behaviour)newImage).enabled = true;
+			newBtn.enabled = true;
+			newImage.enabled = true;
 		}
 		else
 		{
-			((Behaviour)newBtn).enabled = false;
-			((Behaviour)newImage).enabled = false;
+			newBtn.enabled = false;
+			newImage.enabled = false;
 		}
 	}
 

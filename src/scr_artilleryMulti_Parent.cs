@@ -44,7 +44,7 @@ public class scr_artilleryMulti_Parent : class_parentTower {
 				waveCounter -= waveDelay;
 				waveLeft--;
 				Instantiate (sfx_artillery, attachmentPoint("weapon"), Quaternion.Euler (-25, angleFire + 90, 0));
-				GameObject projectile_instance = (GameObject)Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (0, 0, 0));
+				GameObject projectile_instance = Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (0, 0, 0));
 				// Every shell of a volley aims at aimPos, captured once at volley start, so later
 				// shells do not follow a moving enemy.
 				projectile_instance.GetComponent<scr_projectileArt_generic>().GetTarget(aimPos);

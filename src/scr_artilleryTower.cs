@@ -47,7 +47,7 @@ public class scr_artilleryTower : class_parentTower {
 				this.transform.rotation = Quaternion.Euler (0, angleFire, 0);
 
 				Instantiate (sfx_artillery, attachmentPoint("weapon"), Quaternion.Euler (-25, angleFire + 90, 0));
-				GameObject projectile_instance = (GameObject)Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (-90, angleFire - 90, 0));
+				GameObject projectile_instance = Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (-90, angleFire - 90, 0));
 				// The prefab must carry scr_artilleryshell, or GetComponent returns null and this
 				// call throws.
 				projectile_instance.GetComponent<scr_artilleryshell>().GetTarget(enemy);

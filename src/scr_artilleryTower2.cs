@@ -45,7 +45,7 @@ public class scr_artilleryTower2 : class_parentTower {
 
 
 				Instantiate (sfx_artillery, attachmentPoint("weapon"), Quaternion.Euler (-25, angleFire + 90, 0));
-				GameObject projectile_instance = (GameObject)Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (-90, angleFire - 90, 0));
+				GameObject projectile_instance = Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (-90, angleFire - 90, 0));
 				// The prefab must carry scr_artilleryshell2 for this call.
 				projectile_instance.GetComponent<scr_artilleryshell2>().GetTarget(enemy);
 				projectile_instance.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);

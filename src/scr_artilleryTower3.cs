@@ -44,7 +44,7 @@ public class scr_artilleryTower3 : class_parentTower {
 				
 				
 				Instantiate (sfx_artillery, attachmentPoint("weapon"), Quaternion.Euler (-25, angleFire + 90, 0));
-				GameObject projectile_instance = (GameObject)Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (-90, angleFire - 90, 0));
+				GameObject projectile_instance = Instantiate (projectile,  attachmentPoint("weapon"), Quaternion.Euler (-90, angleFire - 90, 0));
 				// The prefab must carry scr_artilleryshell3 for this call.
 				projectile_instance.GetComponent<scr_artilleryshell3>().GetTarget(enemy);
 				projectile_instance.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);

@@ -75,7 +75,7 @@ public class scr_mine : class_structure {
             }
             if(goldboost > 0){
             // Gold is truncated after scaling, so 3 gold becomes 4, not 4.5.
-            goldboost = (int)((float)goldboost*1.5f); 
+            goldboost = (int)(goldboost*1.5f); 
             }
         }
         Debug.Log("Bonus gold income" + goldincome.ToString());

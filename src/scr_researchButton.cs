@@ -24,8 +24,8 @@ public class scr_researchButton : MonoBehaviour
 		{
 			Gamecontroller.clickDelay = 3;
 			controller.GetComponent<Gamecontroller>().DeSelect_Tile();
-			Debug.Log((object)"Reg click");
-			controller.GetComponent<Gamecontroller>().ClickScience(((Component)this).gameObject);
+			Debug.Log("Reg click");
+			controller.GetComponent<Gamecontroller>().ClickScience(this.gameObject);
 			tickCd = 20;
 		}
 	}

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class scr_restartbuttonController : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, IPointerEnterHandler
+public class scr_restartbuttonController : MonoBehaviour, IPointerExitHandler, IPointerEnterHandler
 {
 	public Button newBtn;
 

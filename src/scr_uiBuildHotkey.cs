@@ -13,7 +13,7 @@ public class scr_uiBuildHotkey : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		string str_hotkey = ((Component)reference.GetComponent<Class_ButtonBuild>()).GetComponent<Class_ButtonBuild>().str_hotkey;
-		((TMP_Text)m_Object).text = str_hotkey;
+		string str_hotkey = reference.GetComponent<Class_ButtonBuild>().str_hotkey;
+		m_Object.text = str_hotkey;
 	}
 }
