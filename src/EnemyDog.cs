@@ -13,8 +13,7 @@ public class EnemyDog : baseClass_mob
 		lootGold = 2;
 		movespeed = speedfast;
 		anim = gameObject.GetComponent<Animation>();
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

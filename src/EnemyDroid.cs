@@ -13,8 +13,7 @@ public class EnemyDroid : baseClass_mob
 		lootGold = 2;
 		movespeed = speednormal;
 	
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

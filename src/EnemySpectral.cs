@@ -14,8 +14,7 @@ public class EnemySpectral : baseClass_mob
 		lootGold = 2;
 		movespeed = speednormal;
 		anim = gameObject.GetComponent<Animation>();
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

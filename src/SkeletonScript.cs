@@ -16,8 +16,7 @@ public class SkeletonScript : baseClass_mob
 		movespeed = speednormal;
 	
 		anim = gameObject.GetComponent<Animation>();
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

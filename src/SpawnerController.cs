@@ -220,7 +220,7 @@ public class SpawnerController : MonoBehaviour
 	{
 		string prefab_hash = prefab_string + "_prefab"; //basically adds prefab to the end of the prefab_string
 		// Loads the prefab by the stored resource name and spawns it at x 97 to 102.
-		GameObject cloned_object = (GameObject)Instantiate(((GameObject)Resources.Load(mobRooster[prefab_hash].ToString(), typeof(GameObject))), new Vector3(97 + Random.Range(0, 6), 0, 0), Quaternion.identity);
+		Instantiate((GameObject)Resources.Load(mobRooster[prefab_hash].ToString(), typeof(GameObject)), new Vector3(97 + Random.Range(0, 6), 0, 0), Quaternion.identity);
 	}
 
 	void Update()

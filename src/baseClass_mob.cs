@@ -195,8 +195,7 @@ public class baseClass_mob : MonoBehaviour
 	}
 	
 	protected void genMob() {
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

@@ -377,8 +377,7 @@ public class class_parentTower : class_structure
     }
     public float getRange()
     {
-        float temp = attack_range;
-        return temp;
+        return attack_range;
     }
 
     /// <summary>

@@ -38,9 +38,7 @@ public class scrParentTidalBeam : class_parentTower
         if (TickAttackSpeed() == true)
         {
 
-            GameObject res = lockOnTarget;
-
-            if (res == null)
+            if (lockOnTarget == null)
             {
                 GameObject resultTarget = FindTarget();
                 if (resultTarget != null)

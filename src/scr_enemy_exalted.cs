@@ -15,8 +15,7 @@ public class scr_enemy_exalted : baseClass_mob
 		movespeed = speednormal;
 	
 		anim = gameObject.GetComponent<Animation>();
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         BaseResistances();
         resistance["air"] = 0.5f;

@@ -13,8 +13,7 @@ public class scr_enemy_redDroid : baseClass_mob
 		lootGold = 2;
 		movespeed = speednormal;
 		armor = 1;
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

@@ -14,8 +14,7 @@ public class scr_enemy_slime : baseClass_mob
 		movespeed = speedfast;
 	
 		anim = gameObject.GetComponent<Animation>();
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

@@ -11,8 +11,7 @@ public class scr_golemSand : baseClass_mob
 		lootGold = 10;
 		armor = 2;
 		movespeed = speedfast;
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

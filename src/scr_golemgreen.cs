@@ -11,8 +11,7 @@ public class scr_golemgreen : baseClass_mob
 		lootGold = 10;
 		armor = 5;
 		movespeed = speedslow;
-		GameObject tmp = this.gameObject;
-        SpawnerController.pub_EnemyList.Add(tmp);
+        SpawnerController.pub_EnemyList.Add(this.gameObject);
         
         EffectSpawn();
         BaseResistances();

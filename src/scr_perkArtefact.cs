@@ -23,8 +23,7 @@ public class scr_perkArtefact : MonoBehaviour, IPointerEnterHandler, IPointerExi
         title = input_title;
 
         //transfered from stored code
-        Texture foo = Resources.Load(image) as Texture;
-        perkImg.texture = foo;
+        perkImg.texture = Resources.Load(image) as Texture;
         // Placed at the caller's given coordinates, in units of its anchored position.
         screen_position.anchoredPosition = new Vector2(posX, posY);
     }

@@ -49,8 +49,6 @@ public class scr_tesla : class_parentTower
 
 
                 // Lighting Arc 
-                Vector3 targetPosition = resultTarget.transform.InverseTransformPoint(attachmentPoint("weapon"));
-
                 // The arc is skipped when no weapon attachment exists; the two effects above still
                 // play.
                 if (attachmentPointWeapon != null)

@@ -17,11 +17,10 @@ public class scr_tesla_workshop : class_parentTower
     // Start is called before the first frame update
     public scr_tesla_workshop()
     {
-        List<string> r1 = new List<string>();
-        r1.Add("tesla");
-        r1.Add("heavyTesla");
-        r1.Add("pyroTesla");
-        buffTargetTypes = r1;
+        buffTargetTypes = new List<string>();
+        buffTargetTypes.Add("tesla");
+        buffTargetTypes.Add("heavyTesla");
+        buffTargetTypes.Add("pyroTesla");
 
 
     }

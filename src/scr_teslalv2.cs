@@ -46,8 +46,6 @@ public class scr_teslalv2 : class_parentTower
 
 
                 // Lighting Arc 
-                Vector3 targetPosition = resultTarget.transform.InverseTransformPoint(attachmentPoint("weapon"));
-
                 // Without a weapon attachment, no arc is drawn, but the damage is still dealt.
                 if (attachmentPointWeapon != null)
                 {

@@ -44,8 +44,6 @@ public class scr_teslalvl3 : class_parentTower
 
 
                 // Lighting Arc 
-                Vector3 targetPosition = resultTarget.transform.InverseTransformPoint(attachmentPoint("weapon"));
-
                 // The arc only draws when a weapon attachment exists.
                 if (attachmentPointWeapon != null)
                 {

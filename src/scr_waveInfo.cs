@@ -31,8 +31,7 @@ public class scr_waveInfo : MonoBehaviour, IPointerEnterHandler, IPointerExitHan
         pos_level = lvl;
 
         //ui data
-        Texture foo = Resources.Load(image) as Texture;
-        gameObject.GetComponent<RawImage>().texture = foo;
+        gameObject.GetComponent<RawImage>().texture = Resources.Load(image) as Texture;
         Updatepos(0);
 
         // Moved to the front of the sibling order so later icons draw behind earlier ones.
