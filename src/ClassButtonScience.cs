@@ -54,32 +54,32 @@ public class ClassButtonScience : MonoBehaviour
 	private void GenerateTooltip()
 	{
 		tooltip = "";
-		string empty = string.Empty;
+		string typeLine = string.Empty;
 		if (structureType == "civic")
 		{
-			empty = "<color=#a5fadf>Civilian Structure</color>";
+			typeLine = "<color=#a5fadf>Civilian Structure</color>";
 		}
 		if (structureType == "physic")
 		{
-			empty = "<color=#ffb947>Physical Tower</color>";
+			typeLine = "<color=#ffb947>Physical Tower</color>";
 		}
 		if (structureType == "air")
 		{
-			empty = "<color=#4affcc>Air Tower</color>";
+			typeLine = "<color=#4affcc>Air Tower</color>";
 		}
 		if (structureType == "earth")
 		{
-			empty = "<color=#00b82e>Earth Tower</color>";
+			typeLine = "<color=#00b82e>Earth Tower</color>";
 		}
 		if (structureType == "fire")
 		{
-			empty = "<color=#fc6914>Fire Tower</color>";
+			typeLine = "<color=#fc6914>Fire Tower</color>";
 		}
 		if (structureType == "water")
 		{
-			empty = "<color=#308aff>Water Tower</color>";
+			typeLine = "<color=#308aff>Water Tower</color>";
 		}
-		tooltip = tooltip + empty + "\n";
+		tooltip = tooltip + typeLine + "\n";
 		if (gold_cost > 0)
 		{
 			tooltip = tooltip + "<color=yellow>Gold: " + gold_cost + " </color>";

@@ -119,16 +119,16 @@ public class Class_ButtonBuild : MonoBehaviour
 		if (cost <= Gamecontroller.playerGold & (lumberCost <= Gamecontroller.playerLumber) & (foodCost <= Gamecontroller.playerFood))
 		{
 			Controller.GetComponent<scr_AudioMaster>().sfx_PlayButton(1);
-			int num = 0;
+			int ancientPower = 0;
 			// The ancient power is read before the old structure is destroyed so the new one can
 			// take it over.
 			if (button_type == 3)
 			{
-				num = structure.GetComponent<class_ancient>().GetPower();
+				ancientPower = structure.GetComponent<class_ancient>().GetPower();
 				Gamecontroller.listAncient.Remove(structure);
 			}
 			Gamecontroller.listActiveTowers.Remove(structure);
-			List<string> list = new List<string>();
+			List<string> gems = new List<string>();
 			// Buffs are removed and gems copied from the old tower before Destroy; the copied gems
 			// are then re-added to the new tower.
 			if (structure.GetComponent<class_structure>().hasStats)
@@ -136,7 +136,7 @@ public class Class_ButtonBuild : MonoBehaviour
 				structure.GetComponent<class_parentTower>().towerUpgradeBuffRemoval();
 				for (int i = 0; i < structure.GetComponent<class_parentTower>().towerGemCount; i++)
 				{
-					list.Add(structure.GetComponent<class_parentTower>().gemSlot[i]);
+					gems.Add(structure.GetComponent<class_parentTower>().gemSlot[i]);
 				}
 			}
 			// Object.Destroy takes effect at the end of the frame, but the old object is already
@@ -145,13 +145,13 @@ public class Class_ButtonBuild : MonoBehaviour
 			selected_tile.GetComponent<PlanScr>().structure = Object.Instantiate<GameObject>(prefab_build, new Vector3(selected_tile.transform.position.x, selected_tile.transform.position.y, selected_tile.transform.position.z), Quaternion.identity);
 			if (button_type == 3)
 			{
-				selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_ancient>().SetPower(num);
+				selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_ancient>().SetPower(ancientPower);
 			}
-			if (list.Count != 0)
+			if (gems.Count != 0)
 			{
-				foreach (string item in list)
+				foreach (string gem in gems)
 				{
-					selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_parentTower>().AddPrevGems(item);
+					selected_tile.GetComponent<PlanScr>().structure.GetComponent<class_parentTower>().AddPrevGems(gem);
 				}
 			}
 			Object.Instantiate<GameObject>(particle, new Vector3(selected_tile.transform.position.x, selected_tile.transform.position.y, selected_tile.transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
@@ -195,32 +195,32 @@ public class Class_ButtonBuild : MonoBehaviour
 		tooltip += towername;
 		tooltip = tooltip + "(<color=yellow>" + str_hotkey + "</color>)";
 		tooltip += "</b>";
-		string empty = string.Empty;
+		string typeLine = string.Empty;
 		if (structureType == "civic")
 		{
-			empty = "\n<color=#a5fadf>Civilian Structure</color>";
+			typeLine = "\n<color=#a5fadf>Civilian Structure</color>";
 		}
 		if (structureType == "physic")
 		{
-			empty = "\n<color=#ffb947>Physical Tower</color>";
+			typeLine = "\n<color=#ffb947>Physical Tower</color>";
 		}
 		if (structureType == "air")
 		{
-			empty = "\n<color=#4affcc>Air Tower</color>";
+			typeLine = "\n<color=#4affcc>Air Tower</color>";
 		}
 		if (structureType == "earth")
 		{
-			empty = "\n<color=#00b82e>Earth Tower</color>";
+			typeLine = "\n<color=#00b82e>Earth Tower</color>";
 		}
 		if (structureType == "fire")
 		{
-			empty = "\n<color=#fc6914>Fire Tower</color>";
+			typeLine = "\n<color=#fc6914>Fire Tower</color>";
 		}
 		if (structureType == "water")
 		{
-			empty = "\n<color=#308aff>Water Tower</color>";
+			typeLine = "\n<color=#308aff>Water Tower</color>";
 		}
-		tooltip = tooltip + empty + "\n";
+		tooltip = tooltip + typeLine + "\n";
 		if (gold_cost > 0)
 		{
 			tooltip = tooltip + "<color=yellow>Gold: " + gold_cost + " </color>";
@@ -364,8 +364,8 @@ public class Class_ButtonBuild : MonoBehaviour
 
 	public void setPosition(float xpos, float ypos)
 	{
-		RectTransform component = this.gameObject.GetComponent<RectTransform>();
-		component.anchoredPosition = new Vector2(xpos, ypos);
-		component.SetAsFirstSibling();
+		RectTransform rectTransform = this.gameObject.GetComponent<RectTransform>();
+		rectTransform.anchoredPosition = new Vector2(xpos, ypos);
+		rectTransform.SetAsFirstSibling();
 	}
 }

@@ -26,7 +26,7 @@ public class SpawnerController : MonoBehaviour
 	private float SpawnDelay = 25;
 
 	public bool can_spawn = false;
-	private float s; //spawntimer
+	private float spawnTimer;
 	private int wave_income = 20;
 	private float wave_currency = 50;
 
@@ -146,7 +146,7 @@ public class SpawnerController : MonoBehaviour
 		sky.color = newColor;
 
 		//reset spawntimer
-		s = SpawnDelay;
+		spawnTimer = SpawnDelay;
 
 
 
@@ -163,9 +163,9 @@ public class SpawnerController : MonoBehaviour
 		//create ui button
 
 
-		GameObject go = Instantiate(wave_button, ui_layer);
-		go.GetComponent<scr_waveInfo>().create(btn_level, btn_tooltip, btn_image);
-		pub_UIButtons.Add(go);
+		GameObject button = Instantiate(wave_button, ui_layer);
+		button.GetComponent<scr_waveInfo>().create(btn_level, btn_tooltip, btn_image);
+		pub_UIButtons.Add(button);
 	}
 
 	//picks the enemy id for a level
@@ -199,17 +199,17 @@ public class SpawnerController : MonoBehaviour
 		int local_max = private_MobSpawn_list.Count;
 
 		Debug.Log(local_max);
-		string mobSpawn_id = "Null";
+		string mob_id = "Null";
 
 			if (local_max != 0)
 			{
-				mobSpawn_id = private_MobSpawn_list[UnityEngine.Random.Range(0, local_max)];
+				mob_id = private_MobSpawn_list[UnityEngine.Random.Range(0, local_max)];
 			}
 		
 			
 
 
-		return (mobSpawn_id); //retuurns the proper id
+		return (mob_id); //retuurns the proper id
 
 
 
@@ -292,10 +292,10 @@ public class SpawnerController : MonoBehaviour
 		{
 			// Counts frames scaled by the game speed; at a modifier of 1 and a delay of 25, one
 			// enemy spawns every 25 frames.
-			s += 1 * Gamecontroller.timeModifier;
-			if (s >= SpawnDelay)
+			spawnTimer += 1 * Gamecontroller.timeModifier;
+			if (spawnTimer >= SpawnDelay)
 			{
-				s = 0;
+				spawnTimer = 0;
 				SpawnLeft -= 1;
 				spawn_enemy(mobSpawn_id);
 				waveBar.GetComponent<scr_waveBar>().UpdateValues(WaveAmount, SpawnLeft);
@@ -365,9 +365,9 @@ public class SpawnerController : MonoBehaviour
 	}
 
 
-	private void musicToggle(float type)
+	private void musicToggle(float volume)
 	{
-		musicObj.GetComponent<scr_musicObj>().musicVolume(type);
+		musicObj.GetComponent<scr_musicObj>().musicVolume(volume);
 	}
 
 	void Start()

@@ -9,14 +9,14 @@ public class UnlockManager : MonoBehaviour
     Dictionary<string, int> metaData = new Dictionary<string, int>();
     Dictionary<string, Achievement> achievementData = new Dictionary<string, Achievement>();
 
-    AchievementLexicon l;
+    AchievementLexicon lexicon;
 
     /// <summary>
     /// The counters must be registered here because metaDataUpdate and metaDataSet ignore any key
     /// not added up front.
     /// </summary>
     void Start() {
-        l = new AchievementLexicon();
+        lexicon = new AchievementLexicon();
 
         metaData.Add("AP_RoundLevel", 0);
         metaData.Add("AP_BuiltGuardTower", 0);
@@ -27,9 +27,9 @@ public class UnlockManager : MonoBehaviour
         metaData.Add("AP_BuiltMine", 0);
 
         // Dictionary.Add throws on a duplicate key, so each achievement id must be unique.
-        achievementData.Add("none", new Achievement(this, l, "None", "Always True"));
+        achievementData.Add("none", new Achievement(this, lexicon, "None", "Always True"));
 
-        achievementData.Add("guardTower", new Achievement(this, l, "Guard", "Build 3 archer towers"));
+        achievementData.Add("guardTower", new Achievement(this, lexicon, "Guard", "Build 3 archer towers"));
 
         // Single Expression lambda
         achievementData.Add("science1", new Achievement(this, "Build an Alchemy Lab", (UnlockManager l) => {

@@ -28,14 +28,14 @@ public class class_miniTower : MonoBehaviour {
 	/// </summary>
 	protected bool CheckAttackSpeed()
 	{
-		bool earn = false;
+		bool ready = false;
 		
 		attackCounter += 1 * Gamecontroller.timeModifier;
 		
 		if(attackCounter >= attackSpeed)
-		{earn = true;}
+		{ready = true;}
 		
-		return earn;
+		return ready;
 	}
 	
 	/// <summary>

@@ -390,8 +390,8 @@ public class class_parentTower : class_structure
         {
             if (buffname == "demobuff")
             {
-                GameObject temptSfX = Instantiate(Resources.Load("sfx/buffDemo") as GameObject, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.identity);
-                buffSfX.Add(buffname, temptSfX);
+                GameObject tempSfx = Instantiate(Resources.Load("sfx/buffDemo") as GameObject, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.identity);
+                buffSfX.Add(buffname, tempSfx);
                 buffEndEffect.Add(buffname, buffDemoEnd);
             }
             if (buffname == "teslaWorkshop")
@@ -402,7 +402,7 @@ public class class_parentTower : class_structure
             }
             if (buffname == "pyro")
             {
-                GameObject tempSfx = Instantiate(Resources.Load("sfx/buffPyro") as GameObject, attachmentPoint("base"), Quaternion.Euler(-0, 0, 0));
+                GameObject tempSfx = Instantiate(Resources.Load("sfx/buffPyro") as GameObject, attachmentPoint("base"), Quaternion.Euler(0, 0, 0));
                 buffSfX.Add(buffname, tempSfx);
                 buffEndEffect.Add(buffname, buffPyroEnd);
                 modDmgMulti += 1f;
@@ -447,9 +447,9 @@ public class class_parentTower : class_structure
 
             }
 
-            foreach(string entry2 in mark)
+            foreach(string entry in mark)
             {
-                buffList.Remove(entry2);
+                buffList.Remove(entry);
             }
         }
     }
@@ -489,9 +489,9 @@ public class class_parentTower : class_structure
                 }
             }
 
-            foreach (string entry2 in mark)
+            foreach (string entry in mark)
             {
-                buffList.Remove(entry2);
+                buffList.Remove(entry);
             }
         }
     }

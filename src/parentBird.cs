@@ -57,17 +57,17 @@ public class parentBird : class_miniTower
     {
         // 12 points, 30 apart in angle, on a radius-30 circle around the spawn position; the count
         // must match path_num in parentEyrie.spawnBirds.
-        int num = 12;
+        int pointCount = 12;
         float rad = 30.0f;
-        for(int i = 0; i < num; i++)
+        for(int i = 0; i < pointCount; i++)
         {
-            float angle = i * Mathf.PI * 2f / num;
+            float angle = i * Mathf.PI * 2f / pointCount;
             float x = Mathf.Cos(angle);
             float y = Mathf.Sin(angle);
 
-            Vector2 tempv1 = new Vector2(transform.position.x, transform.position.z);
-            Vector2 tempv2 = new Vector2(x, y);
-            Vector2 pos = tempv1 + tempv2 * rad;
+            Vector2 center = new Vector2(transform.position.x, transform.position.z);
+            Vector2 direction = new Vector2(x, y);
+            Vector2 pos = center + direction * rad;
             pathPoints.Add(new Vector3(pos.x, transform.position.y, pos.y));
             
         }

@@ -20,9 +20,9 @@ public class scrParentSteam : class_parentTower
     /// <summary>
     /// Must run after attachment points exist, since the bar is placed relative to the base.
     /// </summary>
-    protected void steamInit(int s, int add)
+    protected void steamInit(int max, int add)
     {
-        steamMax = s;
+        steamMax = max;
         steamAdd = add;
         steamTick = 0;
         steam = 0;
@@ -30,9 +30,9 @@ public class scrParentSteam : class_parentTower
         // SteamReset is hooked as towerEnd, so whatever triggers towerEnd clears the overheat.
         towerEnd = SteamReset;
 
-        GameObject gm = Resources.Load("Structure/Tower/steam/steam_bar") as GameObject;
+        GameObject barPrefab = Resources.Load("Structure/Tower/steam/steam_bar") as GameObject;
 
-        bar = Instantiate(gm, attachmentPoint("base") + new Vector3(0, -1f, -1.5f), Quaternion.identity);
+        bar = Instantiate(barPrefab, attachmentPoint("base") + new Vector3(0, -1f, -1.5f), Quaternion.identity);
         bar.GetComponent<scr_hpBar>().HpBarRotation(180);
         bar.GetComponent<scr_hpBar>().barUpdate(steam, steamMax);
 
@@ -116,9 +116,9 @@ public class scrParentSteam : class_parentTower
     /// <summary>
     /// Add break points in order of priority, because SteamUpdate stops at the first match.
     /// </summary>
-    protected void addSteamPoint(int point, float attack_speed)
+    protected void addSteamPoint(int point, float speedBonus)
     {
-        breakPoints.Add(new steamPoint(point, attack_speed));
+        breakPoints.Add(new steamPoint(point, speedBonus));
     }
 
     protected void SteamReset()

@@ -33,12 +33,12 @@ public class scr_ArcherTower : class_parentTower
         GameObject target = null;
         
         //find
-        foreach (GameObject enemies in SpawnerController.pub_EnemyList)
+        foreach (GameObject enemy in SpawnerController.pub_EnemyList)
         {
             // Distance is measured in full 3D, so hill height can put ground enemies out of reach.
-            if(Vector3.Distance(this.gameObject.transform.position,enemies.transform.position) <= attack_range){
+            if(Vector3.Distance(this.gameObject.transform.position,enemy.transform.position) <= attack_range){
                 isHit = true;
-                target = enemies;
+                target = enemy;
                 break;
             }
         }

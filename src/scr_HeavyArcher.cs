@@ -31,11 +31,11 @@ public class scr_HeavyArcher : class_parentTower
         GameObject target = null;
         
         //find
-        foreach (GameObject enemies in SpawnerController.pub_EnemyList)
+        foreach (GameObject enemy in SpawnerController.pub_EnemyList)
         {
-            if(Vector3.Distance(this.gameObject.transform.position,enemies.transform.position) <= attack_range){
+            if(Vector3.Distance(this.gameObject.transform.position,enemy.transform.position) <= attack_range){
                 isHit = true;
-                target = enemies;
+                target = enemy;
                 break;
             }
         }

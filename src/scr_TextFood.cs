@@ -4,11 +4,11 @@ using UnityEngine;
 public class scr_TextFood : MonoBehaviour
 {
     [SerializeField] private TextMeshProUGUI m_Object;
-    string gold = "";
+    string food = "";
 
     void Update()
     {
-        gold = Gamecontroller.playerFood.ToString();
+        food = Gamecontroller.playerFood.ToString();
 
         // While foodUpdated is positive the last change is shown next to the total, for example
         // "12<color=green>+3</color>".
@@ -16,17 +16,17 @@ public class scr_TextFood : MonoBehaviour
             {
                 if (Gamecontroller.foodUpdateAmount > 0)
                 {
-                    gold = gold + "<color=green>+" + Gamecontroller.foodUpdateAmount.ToString() + "</color>";
+                    food = food + "<color=green>+" + Gamecontroller.foodUpdateAmount.ToString() + "</color>";
                 }
                 if (Gamecontroller.foodUpdateAmount < 0)
                 {
                     // No "+" is added here, because a negative number already prints its own minus
                     // sign.
-                    gold = gold + "<color=red>" + Gamecontroller.foodUpdateAmount.ToString() + "</color>";
+                    food = food + "<color=red>" + Gamecontroller.foodUpdateAmount.ToString() + "</color>";
                 }
             }
 
 
-        m_Object.text = gold;
+        m_Object.text = food;
     }
 }

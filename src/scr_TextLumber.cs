@@ -4,11 +4,11 @@ using UnityEngine;
 public class scr_TextLumber : MonoBehaviour
 {
     [SerializeField] private TextMeshProUGUI m_Object;
-    string gold = "";
+    string lumber = "";
 
     void Update()
     {
-        gold = Gamecontroller.playerLumber.ToString();
+        lumber = Gamecontroller.playerLumber.ToString();
 
         // Same pattern as gold: a green "+n" or a red "-n" is shown only while lumberUpdated is
         // positive.
@@ -16,15 +16,15 @@ public class scr_TextLumber : MonoBehaviour
             {
                 if (Gamecontroller.lumberUpdateAmount > 0)
                 {
-                    gold = gold + "<color=green>+" + Gamecontroller.lumberUpdateAmount.ToString() + "</color>";
+                    lumber = lumber + "<color=green>+" + Gamecontroller.lumberUpdateAmount.ToString() + "</color>";
                 }
                 if (Gamecontroller.lumberUpdateAmount < 0)
                 {
                     // ToString on a negative amount already includes the "-", so no sign is added
                     // here.
-                    gold = gold + "<color=red>" + Gamecontroller.lumberUpdateAmount.ToString() + "</color>";
+                    lumber = lumber + "<color=red>" + Gamecontroller.lumberUpdateAmount.ToString() + "</color>";
                 }
             }
-        m_Object.text = gold;
+        m_Object.text = lumber;
     }
 }

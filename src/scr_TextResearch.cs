@@ -4,12 +4,12 @@ using UnityEngine;
 public class scr_TextResearch : MonoBehaviour
 {
     [SerializeField] private TextMeshProUGUI m_Object;
-    string gold = "";
+    string research = "";
 
     void Update()
     {
         // Shows the research count, not science progress; scr_TextScience shows the progress.
-        gold = Gamecontroller.playerResearch.ToString();
-        m_Object.text = gold;
+        research = Gamecontroller.playerResearch.ToString();
+        m_Object.text = research;
     }
 }

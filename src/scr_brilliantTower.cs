@@ -33,12 +33,12 @@ public class scr_brilliantTower : class_parentTower
         GameObject target = null;
         
         //find
-        foreach (GameObject enemies in SpawnerController.pub_EnemyList)
+        foreach (GameObject enemy in SpawnerController.pub_EnemyList)
         {
             // 3D distance check, so tower height counts against range.
-            if(Vector3.Distance(this.gameObject.transform.position,enemies.transform.position) <= attack_range){
+            if(Vector3.Distance(this.gameObject.transform.position,enemy.transform.position) <= attack_range){
                 isHit = true;
-                target = enemies;
+                target = enemy;
                 break;
             }
         }

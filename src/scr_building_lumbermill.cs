@@ -69,17 +69,17 @@ public class scr_building_lumbermill : class_structure
         spawnedfloater.GetComponent<scr_FloatText>().update_text("+"+amount);
     }
     
-    int chopWood(int xpos, int ypos) {
+    int chopWood(int ypos, int xpos) {
 	    int output = 0;
 	    // The matched tile is replaced with a plan tile, so it cannot be harvested again.
-	    if (gmController.GetComponent<Gamecontroller>().GetTileID(ypos, xpos) == 3) {
+	    if (gmController.GetComponent<Gamecontroller>().GetTileID(xpos, ypos) == 3) {
 		    output += 5;
 		    GameObject auxTile;
-		    auxTile = gmController.GetComponent<Gamecontroller>().array_Tiles[ypos, xpos];
+		    auxTile = gmController.GetComponent<Gamecontroller>().array_Tiles[xpos, ypos];
 		    
 		    Instantiate(sfx_chop, new Vector3(auxTile.gameObject.transform.position.x, 1,
 				    auxTile.gameObject.transform.position.z), Quaternion.identity);
-		    gmController.GetComponent<Gamecontroller>().ReplaceTile(ypos, xpos, gmController.GetComponent<Gamecontroller>().prefabPlan);
+		    gmController.GetComponent<Gamecontroller>().ReplaceTile(xpos, ypos, gmController.GetComponent<Gamecontroller>().prefabPlan);
 	    }
 	    return output;
     }

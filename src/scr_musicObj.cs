@@ -21,8 +21,8 @@ public class scr_musicObj : MonoBehaviour
 	/// <summary>
 	/// The value is passed straight to AudioSource.volume, which Unity clamps to 0..1.
 	/// </summary>
-	public void musicVolume(float number)
+	public void musicVolume(float volume)
 	{
-		snd_source.volume = number;
+		snd_source.volume = volume;
 	}
 }

@@ -14,12 +14,12 @@ public class scr_parentMushroom : class_parentTower
     public void plantMushroom()
     {
         // Candidates are the road points within attack_range of the tower.
-        List<GameObject> tempList = new List<GameObject>();
+        List<GameObject> candidates = new List<GameObject>();
         
-        foreach (GameObject mush in gmController.GetComponent<Gamecontroller>().mushroomRoad)
+        foreach (GameObject roadPoint in gmController.GetComponent<Gamecontroller>().mushroomRoad)
         {
-            if (Vector3.Distance(this.gameObject.transform.position, mush.transform.position) <= attack_range) {
-                tempList.Add(mush);
+            if (Vector3.Distance(this.gameObject.transform.position, roadPoint.transform.position) <= attack_range) {
+                candidates.Add(roadPoint);
             }
         }
 
@@ -27,14 +27,14 @@ public class scr_parentMushroom : class_parentTower
         // iterations do nothing.
         for(int i = 0; i < mushroomCount; i++)
         {
-            if (tempList.Count > 0)
+            if (candidates.Count > 0)
             {
-                int rng = Random.Range(0, tempList.Count);
-                GameObject target = tempList[rng];
+                int rng = Random.Range(0, candidates.Count);
+                GameObject target = candidates[rng];
 
                 // The point is removed from the candidates so the same spot is not picked twice in
                 // one planting.
-                tempList.Remove(target);
+                candidates.Remove(target);
 
                 GameObject mush = Instantiate(mushroomObj, attachmentPoint("weapon"), Quaternion.identity);
                 

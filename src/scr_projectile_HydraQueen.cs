@@ -16,8 +16,8 @@ public class scr_projectile_HydraQueen : class_parentProjectile
     {
         FunctionRange();
 
-        Vector3 angle = projectile_angle * Vector3.forward;
-        this.transform.position += angle * projectile_speed * Gamecontroller.timeModifier;
+        Vector3 moveDir = projectile_angle * Vector3.forward;
+        this.transform.position += moveDir * projectile_speed * Gamecontroller.timeModifier;
         // Each frame the bolt is also pulled toward height 2, so shots spawned higher drift down
         // to mob level.
         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.transform.position.x, 2, this.transform.position.z), projectile_speed * Gamecontroller.timeModifier);

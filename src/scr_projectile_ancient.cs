@@ -58,9 +58,9 @@ public class scr_projectile_ancient : class_parentProjectile
 	void OnTriggerEnter(Collider other){
 		//recieve damage from player attack
         	if(other.tag == "Mob" && CheckHit()){
-                GameObject collision = other.gameObject;
-				collision.GetComponent<baseClass_mob>().TakeDmg(stat_dmg, stat_ap, "earth");
-				Vector3 pos = new Vector3(collision.GetComponent<Transform>().position.x, 3, collision.GetComponent<Transform>().position.z);
+                GameObject mob = other.gameObject;
+				mob.GetComponent<baseClass_mob>().TakeDmg(stat_dmg, stat_ap, "earth");
+				Vector3 pos = new Vector3(mob.GetComponent<Transform>().position.x, 3, mob.GetComponent<Transform>().position.z);
 				Instantiate(OnHitParticle, pos, Quaternion.identity);
            	 Destroy(gameObject);
         	}

@@ -14,8 +14,8 @@ public class scr_projectile_minotaur : class_parentProjectile
     {
         FunctionRange();
 
-        Vector3 angle = projectile_angle * Vector3.forward;
-        this.transform.position += angle * projectile_speed * Gamecontroller.timeModifier;
+        Vector3 moveDir = projectile_angle * Vector3.forward;
+        this.transform.position += moveDir * projectile_speed * Gamecontroller.timeModifier;
         // The pull toward height 2 is a fixed 1 per frame scaled by timeModifier, independent of
         // projectile_speed.
         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.transform.position.x, 2, this.transform.position.z), 1f * Gamecontroller.timeModifier);

@@ -16,8 +16,8 @@ public class scr_projectile_minotaurKing : class_parentProjectile
     {
         FunctionRange();
 
-        Vector3 angle = projectile_angle * Vector3.forward;
-        this.transform.position += angle * projectile_speed * Gamecontroller.timeModifier;
+        Vector3 moveDir = projectile_angle * Vector3.forward;
+        this.transform.position += moveDir * projectile_speed * Gamecontroller.timeModifier;
         // It is pulled toward height 2 by 1 per frame scaled by timeModifier, so it levels out at
         // mob height.
         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.transform.position.x, 2, this.transform.position.z), 1f * Gamecontroller.timeModifier);

@@ -15,8 +15,8 @@ public class scr_projectile_shotgun : class_parentProjectile
     {
         FunctionRange();
         
-        Vector3 angle = projectile_angle * Vector3.forward;
-        this.transform.position += angle * projectile_speed * Gamecontroller.timeModifier;
+        Vector3 moveDir = projectile_angle * Vector3.forward;
+        this.transform.position += moveDir * projectile_speed * Gamecontroller.timeModifier;
         // Two pulls toward height 2 are applied per frame, one by projectile_speed and one by 1.
         // Both scale with timeModifier.
         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.transform.position.x, 2, this.transform.position.z), projectile_speed * Gamecontroller.timeModifier);

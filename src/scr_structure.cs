@@ -61,18 +61,18 @@ public class class_structure : MonoBehaviour
 
     // Status Management
 
-    protected void ClearStatus(string t){
+    protected void ClearStatus(string title){
         // Only the last status with a matching title is removed; earlier duplicates stay in the
         // list.
-        Status SBP = null;
+        Status toRemove = null;
         foreach (Status status in listStatus) {
 
-            if(status.getTitle() == t){
-                SBP = status;
+            if(status.getTitle() == title){
+                toRemove = status;
             }
         }
 
-        if(SBP != null) listStatus.Remove(SBP);
+        if(toRemove != null) listStatus.Remove(toRemove);
 
         
     }
@@ -268,9 +268,9 @@ public class class_structure : MonoBehaviour
         return result;
     }
     /// <summary>
-    /// Single type version of the 3x3 check; the parameter holds one tower type despite its name.
+    /// Single type version of the 3x3 check.
     /// </summary>
-    protected bool CheckAdjacentTower(string TowerList){
+    protected bool CheckAdjacentTower(string typeCheck){
 
         bool result = false;
 
@@ -279,7 +279,7 @@ public class class_structure : MonoBehaviour
 
         for(int x = 0; x < 3 ; x++){
             for(int y = 0; y < 3 ; y++){
-                if(CheckTowerOnTile(posX+x,posY+y, TowerList) != null){
+                if(CheckTowerOnTile(posX+x,posY+y, typeCheck) != null){
                     result = true;
                 }
             }
@@ -358,9 +358,9 @@ public class genericProjectile : class_parentProjectile
 	void OnTriggerEnter(Collider other){
 		//recieve damage from player attack
         	if(other.tag == "Mob" && CheckHit()){
-                GameObject collision = other.gameObject;
-				collision.GetComponent<baseClass_mob>().TakeDmg(stat_dmg, stat_ap, dmgType);
-				Vector3 pos = new Vector3(collision.GetComponent<Transform>().position.x, 3, collision.GetComponent<Transform>().position.z);
+                GameObject mob = other.gameObject;
+				mob.GetComponent<baseClass_mob>().TakeDmg(stat_dmg, stat_ap, dmgType);
+				Vector3 pos = new Vector3(mob.GetComponent<Transform>().position.x, 3, mob.GetComponent<Transform>().position.z);
 				Instantiate(OnHitParticle, pos, Quaternion.identity);
            	 Destroy(gameObject);
         	}

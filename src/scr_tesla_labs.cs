@@ -84,11 +84,11 @@ public class scr_tesla_labs : class_parentTower
         Instantiate(workshopEffect, firePos.transform.position ,Quaternion.identity);
 
             
-        foreach (GameObject item in foundTargets)
+        foreach (GameObject tower in foundTargets)
         {
             // The lab applies 3000 to the same buff key that the workshop sets to 700.
-            item.GetComponent<class_parentTower>().applyBuff("teslaWorkshop",3000);
-            Instantiate(workshopTargetEffect, item.GetComponent<class_parentTower>().attachmentPoint("weapon"), Quaternion.identity);
+            tower.GetComponent<class_parentTower>().applyBuff("teslaWorkshop",3000);
+            Instantiate(workshopTargetEffect, tower.GetComponent<class_parentTower>().attachmentPoint("weapon"), Quaternion.identity);
         }
     }
 }

@@ -84,11 +84,11 @@ public class scr_tesla_workshop : class_parentTower
         List<GameObject> foundTargets = GetAdjacentListTowerType(buffTargetTypes);
         Instantiate(workshopEffect, firePos.transform.position, Quaternion.identity);
 
-        foreach (GameObject item in foundTargets)
+        foreach (GameObject tower in foundTargets)
         {
             // The buff key is shared with the lab, which applies 3000 instead of 700.
-            item.GetComponent<class_parentTower>().applyBuff("teslaWorkshop", 700);
-            Instantiate(workshopTargetEffect, item.GetComponent<class_parentTower>().attachmentPoint("weapon"), Quaternion.identity);
+            tower.GetComponent<class_parentTower>().applyBuff("teslaWorkshop", 700);
+            Instantiate(workshopTargetEffect, tower.GetComponent<class_parentTower>().attachmentPoint("weapon"), Quaternion.identity);
         }
     }
 }

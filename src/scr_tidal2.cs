@@ -90,11 +90,11 @@ public class scr_tidal2 : class_parentTower
         angle += 180.0f;
         if (angle >= 360) { angle -= 360; }
 
-        GameObject flame = Instantiate(Projectile, attachmentPoint("weapon"), Quaternion.identity);
-        flame.GetComponent<scr_projectileTidal>().projectile_angle = Quaternion.Euler(0f, angle, 0f);
-        flame.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);
+        GameObject projectile = Instantiate(Projectile, attachmentPoint("weapon"), Quaternion.identity);
+        projectile.GetComponent<scr_projectileTidal>().projectile_angle = Quaternion.Euler(0f, angle, 0f);
+        projectile.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);
         // Reach is 47 with a pierce of 3 per shot.
-        flame.GetComponent<class_parentProjectile>().SetRangeSmart(attack_range + 12, 2.0f);
-        flame.GetComponent<class_parentProjectile>().SetPierce(3);
+        projectile.GetComponent<class_parentProjectile>().SetRangeSmart(attack_range + 12, 2.0f);
+        projectile.GetComponent<class_parentProjectile>().SetPierce(3);
     }
 }

@@ -30,10 +30,10 @@ public class scr_tower_icespire : class_parentTower
             {
                 attack_count = 0;
                 float fireRotation = 0;
-                int atttackCount = 0;
-                while (atttackCount < 12) // casting 12 in a circle
+                int shardCount = 0;
+                while (shardCount < 12) // casting 12 in a circle
                 {
-                    atttackCount++;
+                    shardCount++;
                     // Incremented before use, so shards go out at 30 through 360 degrees, one
                     // every 30.
                     fireRotation += 30;

@@ -43,16 +43,16 @@ public class scr_tower_minotaur : class_parentTower
 
                 float angle = Mathf.Atan2(localPos.x, localPos.z) * Mathf.Rad2Deg;
                 angle += targ.transform.eulerAngles.y;
-                float angle3 = angle;
+                float turretAngle = angle;
                 // The turret model uses +270 and a -89.98 x tilt instead of +180, so its rest
                 // orientation differs from the projectile heading.
-                angle3 += 270;
-                if (angle3 >= 360)
+                turretAngle += 270;
+                if (turretAngle >= 360)
                 {
-                    angle3 -= 360;
+                    turretAngle -= 360;
                 }
 
-                turret.rotation = Quaternion.Euler(-89.98f, angle3, 0);
+                turret.rotation = Quaternion.Euler(-89.98f, turretAngle, 0);
 
                 for (int i = 0; i < 3; i++)
                 {
@@ -62,16 +62,16 @@ public class scr_tower_minotaur : class_parentTower
                     // degrees.
                     FireAngle += 20;
 
-                    float angle2 = FireAngle + angle;
-                    angle2 += 180;
+                    float shotAngle = FireAngle + angle;
+                    shotAngle += 180;
 
-                    if (angle2 >= 360)
+                    if (shotAngle >= 360)
                     {
-                        angle2 -= 360;
+                        shotAngle -= 360;
                     }
-                    Debug.Log("Output Degrees " + angle2.ToString());
+                    Debug.Log("Output Degrees " + shotAngle.ToString());
 
-                    projectile.GetComponent<scr_projectile_minotaur>().projectile_angle = Quaternion.Euler(0, angle2, 0);
+                    projectile.GetComponent<scr_projectile_minotaur>().projectile_angle = Quaternion.Euler(0, shotAngle, 0);
                     projectile.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);
                     // Reach is range plus 7, with a second argument of 2.
                     projectile.GetComponent<class_parentProjectile>().SetRangeSmart(attack_range + 7, 2);

@@ -41,16 +41,16 @@ public class scr_tower_minotaurKing : class_parentTower
 
                 float angle = Mathf.Atan2(localPos.x, localPos.z) * Mathf.Rad2Deg;
                 angle += targ.transform.eulerAngles.y;
-                float angle3 = angle;
+                float turretAngle = angle;
                 // The +270 offset and -89.98 x tilt match the turret model's orientation, not the
                 // projectile heading.
-                angle3 += 270;
-                if (angle3 >= 360)
+                turretAngle += 270;
+                if (turretAngle >= 360)
                 {
-                    angle3 -= 360;
+                    turretAngle -= 360;
                 }
 
-                turret.rotation = Quaternion.Euler(-89.98f, angle3, 0);
+                turret.rotation = Quaternion.Euler(-89.98f, turretAngle, 0);
 
                 for (int i = 0; i < 3; i++)
                 {
@@ -61,16 +61,16 @@ public class scr_tower_minotaurKing : class_parentTower
 
                     // Firing heading = bearing + offset + 180. The one-step wrap keeps values
                     // below 720 inside 0 to 360.
-                    float angle2 = FireAngle + angle;
-                    angle2 += 180;
+                    float shotAngle = FireAngle + angle;
+                    shotAngle += 180;
 
-                    if (angle2 >= 360)
+                    if (shotAngle >= 360)
                     {
-                        angle2 -= 360;
+                        shotAngle -= 360;
                     }
-                    Debug.Log("Output Degrees " + angle2.ToString());
+                    Debug.Log("Output Degrees " + shotAngle.ToString());
 
-                    projectile.GetComponent<scr_projectile_minotaurKing>().projectile_angle = Quaternion.Euler(0, angle2, 0);
+                    projectile.GetComponent<scr_projectile_minotaurKing>().projectile_angle = Quaternion.Euler(0, shotAngle, 0);
                     projectile.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);
                     // Reach is range plus 10 (40). The second argument is 2.4.
                     projectile.GetComponent<class_parentProjectile>().SetRangeSmart(attack_range + 10, 2.4f);

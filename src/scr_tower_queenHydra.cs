@@ -44,15 +44,15 @@ public class scr_tower_queenHydra : class_parentTower
 
                 float angle = Mathf.Atan2(localPos.x, localPos.z) * Mathf.Rad2Deg;
                 angle += targ.transform.eulerAngles.y;
-                float angle3 = angle;
-                angle3 += 180;
+                float turretAngle = angle;
+                turretAngle += 180;
                 // Wrapped once, so the input must be below 720.
-                if (angle3 >= 360)
+                if (turretAngle >= 360)
                 {
-                    angle3 -= 360;
+                    turretAngle -= 360;
                 }
 
-                turret.rotation = Quaternion.Euler(0, angle3, 0);
+                turret.rotation = Quaternion.Euler(0, turretAngle, 0);
 
                 for (int i = 0; i < 5; i++)
                 {
@@ -62,16 +62,16 @@ public class scr_tower_queenHydra : class_parentTower
                     // shot.
                     FireAngle += 15;
 
-                    float angle2 = FireAngle + angle;
-                    angle2 += 180;
+                    float shotAngle = FireAngle + angle;
+                    shotAngle += 180;
 
-                    if (angle2 >= 360)
+                    if (shotAngle >= 360)
                     {
-                        angle2 -= 360;
+                        shotAngle -= 360;
                     }
-                    Debug.Log("Output Degrees " + angle2.ToString());
+                    Debug.Log("Output Degrees " + shotAngle.ToString());
 
-                    projectile.GetComponent<scr_projectile_HydraQueen>().projectile_angle = Quaternion.Euler(0, angle2, 0);
+                    projectile.GetComponent<scr_projectile_HydraQueen>().projectile_angle = Quaternion.Euler(0, shotAngle, 0);
                     projectile.GetComponent<class_parentProjectile>().SetStats(getDmg(), stat_armorPierce);
                     // Reach is range plus 7 (32), so the outer pellets of the fan still reach the
                     // range edge.

@@ -58,12 +58,12 @@ public class scr_ui_backgroundHandler : MonoBehaviour
     }
     //------------------
 
-    public void createStatus(Status stat, float Xmod, float y)
+    public void createStatus(Status status, float x, float y)
     {
         GameObject newObj;
         newObj = Instantiate(prefabStatus, parent.transform);
         listObjStatus.Add(newObj);
-        newObj.GetComponent<scrStatusObj>().SetStatus(stat.getTitle(), stat.getTooltip(), stat.getIcon(), stat.getColorType());
-        newObj.GetComponent<scrStatusObj>().SetPos(Xmod, y);
+        newObj.GetComponent<scrStatusObj>().SetStatus(status.getTitle(), status.getTooltip(), status.getIcon(), status.getColorType());
+        newObj.GetComponent<scrStatusObj>().SetPos(x, y);
     }
 }

@@ -17,7 +17,7 @@ public class steamPoint
     /// The attack-speed bonus given while the threshold is met.
     /// </summary>
     private float as_bonus; 
-    public steamPoint(int val, float ats) { value = val; as_bonus = ats; }
-    public bool isValid(float num) { return num >= value; }
+    public steamPoint(int threshold, float bonus) { value = threshold; as_bonus = bonus; }
+    public bool isValid(float steam) { return steam >= value; }
     public float speedModifier() { return as_bonus; }
 }
