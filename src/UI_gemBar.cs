@@ -16,7 +16,6 @@ public class UI_gemBar : MonoBehaviour
     {
         float percentage = 0;
         // For example 32 of 128 points gives 0.25, which becomes a width of 32 out of 128 units.
-        // If both fields are ints, integer division gives 0 until the bar is full.
         percentage = gm.gemPoints / gm.gemPointMax;
         percentage = percentage*128;
         barFill.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, percentage); // X-Scale::

@@ -4,7 +4,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// One test a job, from the start through clicks, keys and frames.
+/// One test for each thing the game does, from the start through clicks, keys and frames.
 /// </summary>
 public class GameTests
 {
